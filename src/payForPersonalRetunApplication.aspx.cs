@@ -17,6 +17,7 @@ public partial class AccountingApplication_PayForPersonalRetunApplication : Syst
     Administrators adminDAL = new Administrators();
     QuasaLia.WADAL.Management.OperationalTransaction otDAL = new QuasaLia.WADAL.Management.OperationalTransaction();
     QuasaLia.WADAL.Users.User dalUser = new QuasaLia.WADAL.Users.User();
+    QuasaLia.WADAL.Users.Message dalMessage = new QuasaLia.WADAL.Users.Message();
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -61,6 +62,7 @@ public partial class AccountingApplication_PayForPersonalRetunApplication : Syst
                         msg.MsgCategory = QuasaLia.WAModel.Users.MessageCategory.Receivenotice.ToString();
                         msg.Status = QuasaLia.WAModel.Users.MessageStatus.Unread.ToString();
                         msg.To = refundApplication.UserID;
+                        dalMessage.Add(msg);
 
 
                         QuasaLia.WAModel.Users.User solicitor = dalUser.GetModel(refundApplication.UserID.Value);
