@@ -24,7 +24,7 @@ public class Message
     public DateTime CreatedTime;
 }
 
-public enum UserTransactionStatus { Succeed, PayingForRetunApplication }
+public enum UserTransactionStatus { Succeed }
 public enum UserTransactionCategory { Personal }
 public enum UserTransactionType { Outcome }
 public enum MessageCategory { Receivenotice }

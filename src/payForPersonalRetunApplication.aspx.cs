@@ -38,8 +38,8 @@ public partial class AccountingApplication_PayForPersonalRetunApplication : Syst
                 {
                     using (System.Transactions.TransactionScope ts = new System.Transactions.TransactionScope())
                     {
-                        refundApplication.TransactionStatus = QuasaLia.WAModel.Users.UserTransactionStatus.PayingForRetunApplication.ToString();
-                        dalUserTrans.Update(refundApplication);//更新后状态为付款中
+                        refundApplication.TransactionStatus = QuasaLia.WAModel.Users.UserTransactionStatus.Succeed.ToString();
+                        dalUserTrans.Update(refundApplication);//更新后状态为成功
 
                         QuasaLia.WAModel.Users.UserTransaction addlogforapplication = new QuasaLia.WAModel.Users.UserTransaction();
                         addlogforapplication.Amount = refundApplication.Amount;
