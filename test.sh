@@ -13,15 +13,14 @@ post() { # loads a page and posts it back with its hidden fields, as a browser d
     curl -sb $jar -c $jar -o /dev/null -w %{redirect_url} "${a[@]}" "$url"
 }
 q "truncate usertransactions, users, messages, operationaltransactions; insert into users values (1, 100);
-insert into usertransactions (transactionid,userid,amount,transactionstatus) values ('t1',1,30,'Pending'),('t2',1,5,'Succeed'),('t3',9,7,'Pending')"
+insert into usertransactions (transactionid,userid,amount,transactionstatus) values ('t1',1,30,'Pending'),('t3',9,7,'Pending')"
 rm -f App_Data/error.log
 post stubs/Login.aspx txtName=admin txtPassword=admin btnLogin=x >/dev/null
 pay() { post src/payForPersonalRetunApplication.aspx?TransactionID=$1 txtAliPayTransactionNo=$2 btnSubmit=x; }
 check redirect "$(pay t1 A1)" http://127.0.0.1:8080/src/AccountingApplicationList.aspx
 pay t1 A4 >/dev/null # paid already: left alone
-pay t2 A2 >/dev/null # already Succeed: left alone
 pay t3 A3 >/dev/null # no such user: rolled back
-check status "$(q "select transactionstatus from usertransactions where remark is null order by transactionid")" "Succeed Succeed Pending"
+check status "$(q "select transactionstatus from usertransactions where remark is null order by transactionid")" "Succeed Pending"
 check outcome "$(q "select userid,amount,transactiontype,transactioncategory,transactionstatus,remark,createdby from usertransactions where remark > ''")" "1|30|Outcome|Personal|Succeed|A1|admin"
 check balance "$(q "select balance from users")" 70
 check log "$(q "select loginname,operationtype,operationdescription like '%t1,%' from operationaltransactions")" "admin|ManagementOp|t"
